@@ -106,9 +106,7 @@ namespace PerformanceTest {
 			// Create server
 			try
 			{
-				// ToInt16 only accepts -32768 to 32767. A larger port number overflows and lands
-				// in the catch as "Illegal port!".
-				nPort = System.Convert.ToInt16(txtPort.Text);
+				nPort = System.Convert.ToUInt16(txtPort.Text);
 			}
 
 			catch (Exception exc)
@@ -260,7 +258,7 @@ namespace PerformanceTest {
 			}
 			// For example, 10 profiles over 30 days, hourly, gives 7,200 total rows in 10 sets of
 			// 720.
-			long nTotalRows = nDays * nProfiles * intLength;
+			long nTotalRows = (long)nDays * nProfiles * intLength;
 			int rowsPerCreateProfile = intLength * nDays;
 
 			labelPreview.Text = "Write out " + nTotalRows.ToString("N0") + " total rows in " + nProfiles.ToString("N0") + " sets of " + rowsPerCreateProfile.ToString("N0");
