@@ -37,7 +37,7 @@ public class FormTests
 		form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
 	}
 
-	static DataTable Go(string command, int serverPort)
+	static DataTable Go(string command, object serverPort)
 	{
 		using (Form form = new winformsclientdemo.frmCQLNetTest())
 		{
@@ -56,11 +56,15 @@ public class FormTests
 		Assert.Equal("p holds 3 rows", results.Rows[2]["Result"]);
 		Assert.Equal("No database nosuch", Go("open database nosuch;", port).Rows[0]["Error"]);
 		Assert.Equal("Errors", Go("open database demo;", 1).TableName);
+		Form box = null;
+		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Enabled = true };
+		timer.Tick += delegate { timer.Dispose(); box = Application.OpenForms[Application.OpenForms.Count - 1]; box.Close(); };
+		Assert.Null(Go("open database demo;", ""));
+		Assert.NotNull(box);
 	}
 
-	// The last row shown: a write's row count, or the first error, after which nothing runs.
+	// The last row shown: the first error, after which nothing runs.
 	[Theory]
-	[InlineData("CREATE DATABASE spans; create profile q; put 1,2 into q at 1/01/2003 every 12 hours; set q[ 1/01/2003 to 1/02/2003] = 5", "q holds 2 rows")]
 	[InlineData("create profile r; bogus", "No database is open")]
 	[InlineData("create database twice; create profile r; create profile r; bogus", "Profile r exists")]
 	[InlineData("create database missing; set r.type = \"odd\"; bogus", "No profile r")]

@@ -78,15 +78,21 @@ namespace winformsclientdemo
 		#region Event handlers
 
 		/// <summary>
-		/// Convert.ToInt32 throws on an empty, non-numeric or out-of-range port, and nothing here
-		/// catches it. Only the first table of the results or errors is shown.
+		/// A port that is not a number is refused with a message. Only the first table of the
+		/// results or errors is shown.
 		/// </summary>
 		private void btnGo_Click(object sender, System.EventArgs e)
 		{
 			bool          success;
+			int           nPort;
 
 			// Create a new Server object, read from the UI
-			Server server = new Server(txtDomain.Text, Convert.ToInt32(txtPort.Text), "my login", "my password");
+			if (!Int32.TryParse(txtPort.Text, out nPort))
+			{
+				MessageBox.Show("Illegal port!");
+				return;
+			}
+			Server server = new Server(txtDomain.Text, nPort, "my login", "my password");
 
 			// Create a new Command object, bind it to the server object
 			Command command  = new Command(server);
