@@ -101,7 +101,6 @@ namespace PerformanceTest {
 			int nPort;
 			int nSet;
 			System.Text.StringBuilder sb;
-			string strStmt;
 			
 			// Create server
 			try
@@ -180,8 +179,7 @@ namespace PerformanceTest {
 				for (j = 0; j < nDays; j++) {
 					if (btnIntervalLengthHr.Checked)
 					{
-						string strCmd = "put " + SineWaveString(24, ((double)nSet) / nProfiles, (nSet % 100) + 1) + " into " + profile + " at " + start.ToString("M/dd/yyyy") + " every 1 hours;\n";
-						sb.Append(strCmd);
+						sb.Append("put " + SineWaveString(24, ((double)nSet) / nProfiles, (nSet % 100) + 1) + " into " + profile + " at " + start.ToString("M/dd/yyyy") + " every 1 hours;\n");
 						// Hourly mode counts 24 rows per day and daily mode counts 1. If neither
 						// button is checked, nothing is written, but the dates still advance.
 						nCmds += 24;
@@ -190,15 +188,13 @@ namespace PerformanceTest {
 						if (btnIntervalLengthDay.Checked) {
 							// The daily value is the day index j, so profile values run 0, 1, 2
 							// and so on.
-							string strCmd = "set " + profile + "[ " + start.ToString("M/dd/yyyy") + " to " + end.ToString("M/dd/yyyy") + "] = " + j.ToString() + ";\n";
-							sb.Append(strCmd);
+							sb.Append("set " + profile + "[ " + start.ToString("M/dd/yyyy") + " to " + end.ToString("M/dd/yyyy") + "] = " + j.ToString() + ";\n");
 							nCmds++;
 						}
 					start = start.AddDays(1);
 					end = end.AddDays(1);
 				}
-				strStmt = sb.ToString();
-				pc.AddStatement(strStmt);
+				pc.AddStatement(sb.ToString());
 				// Only Run() is timed, not building the statement.
 				System.DateTime timeStart = System.DateTime.Now;
 				fSuccess = pc.Run();
