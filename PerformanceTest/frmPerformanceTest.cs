@@ -46,7 +46,7 @@ namespace PerformanceTest {
 		}
 
 		
-		// ProgressHandler interface method
+		// CommandProgressHandler interface method
 		public void OnProgress(int _progress) {
 			progressBar1.Value = _progress;
 			progressBar1.Refresh();
@@ -87,7 +87,7 @@ namespace PerformanceTest {
 				if (i > 0) {
 					sb.Append(",");
 				}
-				// Builds 24 hourly values. The period is nSet/nProfiles and the amplitude is (nSet
+				// Builds _length values. The period is nSet/nProfiles and the amplitude is (nSet
 				// % 100) + 1. For example, nSet 5 of 10 gives period 0.5 and amplitude 6, and
 				// profile 0 is all 0.00.
 				double dsine = System.Math.Sin(6.23 * _period * i / _length) * _size;
