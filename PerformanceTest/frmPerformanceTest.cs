@@ -142,7 +142,7 @@ namespace PerformanceTest {
 			btnRunTest.Enabled = false;
 			for (nSet = 0; nSet < nProfiles; nSet++) {
 				int j;
-				int nCmds = 0;
+				int nRows = 0;
 				// Every profile restarts at the same dates. The end date is always one day after
 				// the start date.
 				System.DateTime start = new System.DateTime(2003, 1, 1);
@@ -182,14 +182,14 @@ namespace PerformanceTest {
 						sb.Append("put " + SineWaveString(24, ((double)nSet) / nProfiles, (nSet % 100) + 1) + " into " + profile + " at " + start.ToString("M/dd/yyyy") + " every 1 hours;\n");
 						// Hourly mode counts 24 rows per day and daily mode counts 1. If neither
 						// button is checked, nothing is written, but the dates still advance.
-						nCmds += 24;
+						nRows += 24;
 					}
 					else
 						if (btnIntervalLengthDay.Checked) {
 							// The daily value is the day index j, so profile values run 0, 1, 2
 							// and so on.
 							sb.Append("set " + profile + "[ " + start.ToString("M/dd/yyyy") + " to " + end.ToString("M/dd/yyyy") + "] = " + j.ToString() + ";\n");
-							nCmds++;
+							nRows++;
 						}
 					start = start.AddDays(1);
 					end = end.AddDays(1);
@@ -203,7 +203,7 @@ namespace PerformanceTest {
 				// The loop runs on the UI thread, so DoEvents lets the label and grid repaint
 				// between batches.
 				Application.DoEvents();
-				lblRowsPerSecond.Text = nCmds + " rows in " + dur.TotalMilliseconds.ToString() + " ms";
+				lblRowsPerSecond.Text = nRows + " rows in " + dur.TotalMilliseconds.ToString() + " ms";
 				Application.DoEvents();
 				if (fSuccess) {
 					gridResults.DataSource = pc.Results.Tables[0];
