@@ -108,7 +108,7 @@ namespace PerformanceTest {
 				nPort = System.Convert.ToUInt16(txtPort.Text);
 			}
 
-			catch (Exception exc)
+			catch (Exception)
 			{	
 				MessageBox.Show("Illegal port!");
 				return;
@@ -122,7 +122,7 @@ namespace PerformanceTest {
 				nProfiles = System.Convert.ToInt32(txtNumberOfProfiles.Text);
 			}
 
-			catch (Exception exc)
+			catch (Exception)
 			{	
 				MessageBox.Show("Illegal number of profiles!");
 				return;
@@ -132,7 +132,7 @@ namespace PerformanceTest {
 			{
 				nDays = System.Convert.ToInt32(txtDaysPerProfile.Text);
 			}
-			catch (Exception exc)
+			catch (Exception)
 			{	
 				MessageBox.Show("Illegal number of days!");
 				return;
@@ -237,7 +237,7 @@ namespace PerformanceTest {
 			{
 				nProfiles = System.Convert.ToInt32(txtNumberOfProfiles.Text);
 			}
-			catch (Exception exc)
+			catch (Exception)
 			{	
 				// Bad input leaves the previous preview text unchanged.
 				return;
@@ -248,7 +248,7 @@ namespace PerformanceTest {
 			{
 				nDays = System.Convert.ToInt32(txtDaysPerProfile.Text);
 			}
-			catch (Exception exc)
+			catch (Exception)
 			{	
 				return;
 			}
