@@ -81,16 +81,16 @@ namespace PerformanceTest {
 			RedoPreview(sender, e);
 		}
 
-		private string SineWaveString(int _length, double _period, double _size) {
+		private string SineWaveString(int _length, double _cycles, double _size) {
 			System.Text.StringBuilder sb = new System.Text.StringBuilder();
 			for (int i = 0; i < _length; i++) {
 				if (i > 0) {
 					sb.Append(",");
 				}
-				// Builds _length values. The period is nSet/nProfiles and the amplitude is (nSet
-				// % 100) + 1. For example, nSet 5 of 10 gives period 0.5 and amplitude 6, and
-				// profile 0 is all 0.00.
-				double dsine = System.Math.Sin(6.23 * _period * i / _length) * _size;
+				// Builds _length values. The wave makes nSet/nProfiles cycles and the amplitude is
+				// (nSet % 100) + 1. For example, nSet 5 of 10 gives half a cycle and amplitude 6,
+				// and profile 0 is all 0.00.
+				double dsine = System.Math.Sin(6.23 * _cycles * i / _length) * _size;
 				sb.Append(dsine.ToString("F2"));
 			}
 			return sb.ToString();
