@@ -198,8 +198,7 @@ namespace PerformanceTest {
 				// Only Run() is timed, not building the statement.
 				System.DateTime timeStart = System.DateTime.Now;
 				fSuccess = pc.Run();
-				System.DateTime timeEnd = System.DateTime.Now;
-				System.TimeSpan dur = timeEnd.Subtract(timeStart);
+				System.TimeSpan dur = System.DateTime.Now.Subtract(timeStart);
 				// The loop runs on the UI thread, so DoEvents lets the label and grid repaint
 				// between batches.
 				Application.DoEvents();
