@@ -90,8 +90,7 @@ namespace PerformanceTest {
 				// Builds _length values. The wave makes nSet/nProfiles cycles and the amplitude is
 				// (nSet % 100) + 1. For example, nSet 5 of 10 gives half a cycle and amplitude 6,
 				// and profile 0 is all 0.00.
-				double dsine = System.Math.Sin(6.23 * _cycles * i / _length) * _size;
-				sb.Append(dsine.ToString("F2"));
+				sb.Append((System.Math.Sin(6.23 * _cycles * i / _length) * _size).ToString("F2"));
 			}
 			return sb.ToString();
 		}
